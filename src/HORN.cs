@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class HORN : MonoBehaviour {
+	public AudioSource TrainHorn;
+	// Use this for initialization
+	void Start () {
+		// Stops this object's own source at start; hornsound plays the separate TrainHorn source.
+		AudioSource myText = GetComponent<AudioSource>();
+		myText.Stop();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	public void hornsound()
+	{
+		TrainHorn.Play();
+	}
+}
