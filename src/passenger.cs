@@ -35,5 +35,12 @@ public class passenger : MonoBehaviour {
 		Invoke ("fuel", 2f);
 		Train2.SetActive (false);
 	}
+	void destMan(){
+		barear.GetComponent<Animation> ().Play ("barear");
+		plan.SetActive (false);
+	}
+	void fuel(){
+		Imagefuel.SetActive (true);
+	}
 
 }
