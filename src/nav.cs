@@ -77,9 +77,9 @@ public class nav : MonoBehaviour {
 		agent.SetDestination (MainTarget[index].transform.position);
 		agent.transform.position = Vector3.MoveTowards (agent.transform.position, MainTarget[index].transform.position, speed * Time.deltaTime);
 		float dist = Vector3.Distance (agent.transform.position, MainTarget [index].transform.position);
-		// Advances to the next waypoint while the current one is at least 3.1 units away, and
-		// stops at the last one.
-		if (dist >= 3.1f && index < MainTarget.Length-1) {
+		// Advances to the next waypoint once the current one is within 3.1 units, and stops at
+		// the last one.
+		if (dist <= 3.1f && index < MainTarget.Length-1) {
 			index = index + 1;
 		}
 	
