@@ -20,7 +20,7 @@ public static class Scenes
 			Level();
 	}
 
-	/// <summary>Gives each unset public object, text, button, slider, camera or audio field of a new T
+	/// <summary>Gives each unset public GameObject or component field of a new T
 	/// an object of its own, named after the field, hidden when named in hidden.</summary>
 	public static T Wire<T>(GameObject host, params string[] hidden) where T : MonoBehaviour, new()
 	{
