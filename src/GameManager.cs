@@ -32,6 +32,7 @@ public class GameManager : MonoBehaviour
 		Time.timeScale = 1;
 
 		time = true;
+		adBool = true;
 
 		index = PlayerPrefs.GetInt ("TrainColor");
 		foreach (GameObject i in BodyT1) {
@@ -66,7 +67,7 @@ public class GameManager : MonoBehaviour
 		if (time == true) {
 			timeLeft -= Time.deltaTime;
 			if (timeLeft <= 0) {
-				
+				time = false;
 				Admob.Instance().removeBanner("gamePlay");
 
 				if (adBool == true && PlayerPrefs.GetInt("ads") != 1) {

@@ -48,7 +48,7 @@ public class LvlComplete : MonoBehaviour {
 	}
 	void OnTriggerEnter(Collider col)
 	{
-		if (col.tag == "cmplt") {
+		if (col.tag == "cmplt" && completed == false) {
 			lvlssss ();
 			btncam.SetActive (false);
 			panel.SetActive (false);

@@ -51,6 +51,7 @@ public class nav : MonoBehaviour {
 		agent = GetComponent<NavMeshAgent> ();
 		MainTarget = targetnew;
 		sound.Play ();
+		Invoke ("cameraChange", 3);
 	}
 	// Update is called once per frame
 	void Update () {
@@ -70,9 +71,6 @@ public class nav : MonoBehaviour {
 		} else {
 			agent.speed = 2f;
 		}
-			// Queued every frame, so the camera switch first happens three seconds after the scene
-			// starts.
-			Invoke ("cameraChange", 3);
 
 		agent.SetDestination (MainTarget[index].transform.position);
 		agent.transform.position = Vector3.MoveTowards (agent.transform.position, MainTarget[index].transform.position, speed * Time.deltaTime);

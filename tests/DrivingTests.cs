@@ -55,6 +55,10 @@ public class DrivingTests : EngineTest
 		Assert.True(Drive().cam2.enabled && !Drive().cam1.enabled && Drive().DestPart.activeSelf);
 		Run(0.3f);
 		Assert.True(Drive().cam1.enabled && !Drive().cam2.enabled && Drive().BtnCam1.activeSelf && !Drive().DestPart.activeSelf);
+		Drive().cam1.enabled = false;
+		Drive().cam2.enabled = true;
+		Run(0.05f);
+		Assert.True(Drive().cam2.enabled && !Drive().cam1.enabled);
 
 		var cab = new GameObject("Cab");
 		var engineSound = cab.AddComponent<AudioSource>();

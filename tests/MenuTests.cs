@@ -166,6 +166,8 @@ public class MenuTests : EngineTest
 		Assert.False(game.lvlfail.activeSelf);
 		Run(0.2f);
 		Assert.True(game.lvlfail.activeSelf);
+		Run(2);
+		Assert.Equal("0", game.timeText.text);
 	}
 
 	[Theory]
