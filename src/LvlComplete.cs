@@ -49,7 +49,7 @@ public class LvlComplete : MonoBehaviour {
 	void OnTriggerEnter(Collider col)
 	{
 		if (col.tag == "cmplt" && completed == false) {
-			lvlssss ();
+			UnlockNextLevel ();
 			btncam.SetActive (false);
 			panel.SetActive (false);
 			btncam1.SetActive (true);
@@ -66,7 +66,7 @@ public class LvlComplete : MonoBehaviour {
 
 		}
 	}
-	void lvlssss()
+	void UnlockNextLevel()
 	{
 		if (Application.loadedLevelName == "Scene1") {
 			PlayerPrefs.SetInt ("lvl2", 1);
