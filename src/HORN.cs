@@ -5,8 +5,7 @@ public class HORN : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Stops this object's own source at start; hornsound plays the separate TrainHorn source.
-		AudioSource myText = GetComponent<AudioSource>();
-		myText.Stop();
+		GetComponent<AudioSource>().Stop();
 	}
 	
 	// Update is called once per frame
