@@ -117,12 +117,12 @@ public class LevelSelection : MonoBehaviour
 		Admob.Instance().removeBanner("lvlselect");
 		StartCoroutine (Load(name));
 	}
-	IEnumerator Load(string nam)
+	IEnumerator Load(string sceneName)
 	{
 		// The 5 second wait keeps the loading banner up before the scene changes.
 		yield return new WaitForSeconds (5);
 		Admob.Instance().removeBanner("loading");
-		Application.LoadLevel (nam);
+		Application.LoadLevel (sceneName);
 		yield return null;
 	}
 	public void Back()

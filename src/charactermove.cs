@@ -16,8 +16,8 @@ public class charactermove : MonoBehaviour {
 		character.transform.LookAt(cube[index].transform);
 		character.transform.position = Vector3.MoveTowards (character.transform.position, cube [index].transform.position, 1 * Time.deltaTime);
 		// Switches to the next cube within 0.5 units, so the exact point is never needed.
-		float e = Vector3.Distance (character.transform.position, cube [index].transform.position);
-		if(e<=0.5f){
+		float dist = Vector3.Distance (character.transform.position, cube [index].transform.position);
+		if(dist<=0.5f){
 			index = index + 1;
 			// Only the first two cubes are used; index alternates between 0 and 1.
 			if(index == 2)
