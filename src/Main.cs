@@ -100,7 +100,7 @@ public class Main : MonoBehaviour {
 	}
 	public void back()
 	{
-		admob.Admob.Instance().removeBanner("main1");
+		Admob.Instance().removeBanner("main1");
 		SettingPanel.SetActive (false);
 	}
 

@@ -21,7 +21,7 @@ public class Move : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 
-		Cube.transform.LookAt (Target[index].transform);
+		Cube.transform.LookAt (Target[index]);
 		Cube.transform.position = Vector3.MoveTowards (Cube.transform.position, Target [index].position, 9 * Time.deltaTime);
 		// Advances only on exact arrival, and stops at the last waypoint instead of wrapping.
 		if (Cube.transform.position == Target [index].position && index < Target.Length - 1) {
