@@ -29,7 +29,7 @@ public class LightTrigger : MonoBehaviour {
 			count = count + 1;
 			SpotLightR.SetActive (true);
 			SpotLightG.SetActive (false);
-			// No Dest method is shown in this class.
+			// This class has no Dest method.
 			Invoke ("Dest", 15);
 			Invoke ("light", 5);
 			Invoke ("DestLight",10);
